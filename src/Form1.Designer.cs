@@ -290,6 +290,7 @@ namespace HashTray
             this.compareHashToolStripMenuItem.Name = "compareHashToolStripMenuItem";
             this.compareHashToolStripMenuItem.Size = new System.Drawing.Size(168, 22);
             this.compareHashToolStripMenuItem.Text = "Compare Hash";
+            this.compareHashToolStripMenuItem.Click += new System.EventHandler(this.btn_hashcomp_Click);
             // 
             // toolStripMenuItem5
             // 

@@ -345,10 +345,11 @@ namespace HashTray
                 RegistryKey software_key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\FenriZo\\HashTray\\");
                 if (software_key != null)
                 {
-                    // Any missing value throws on ToString, and the catch then skips the rest of
-                    // the values, so the values that come later stay null.
+                    // A missing value throws on ToString, and the catch then skips the rest of
+                    // the values, so the values that come later stay null. uselastalgorithm is
+                    // absent until Settings saves it, and then counts as not "False".
                     this.lastalgorithm = software_key.GetValue("lastalgorithm").ToString();
-                    if(software_key.GetValue("uselastalgorithm").ToString() == "False")
+                    if(Convert.ToString(software_key.GetValue("uselastalgorithm")) == "False")
                         this.defaultalgorithm = software_key.GetValue("defaultalgorithm").ToString();
                     else
                         this.defaultalgorithm = null;
@@ -375,11 +376,8 @@ namespace HashTray
                 RegistryKey software_key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\FenriZo\\HashTray\\");
                 if (software_key != null)
                 {
-                    // lastalgorithm is written twice: this second write replaces the combo value
-                    // with the field loaded at start-up.
                     software_key.SetValue("lastalgorithm", combobox1.Text);
-                    software_key.SetValue("defaultalgorithm", this.defaultalgorithm);
-                    software_key.SetValue("lastalgorithm", this.lastalgorithm);
+                    if (this.defaultalgorithm != null) software_key.SetValue("defaultalgorithm", this.defaultalgorithm);
                     software_key.SetValue("formposx", this.Left);
                     software_key.SetValue("formposy", this.Top);
 
@@ -513,6 +511,7 @@ namespace HashTray
 
                     if (formstate == "Maximized") newcmpfrom.WindowState = FormWindowState.Maximized;
 
+                    newcmpfrom.StartPosition = FormStartPosition.Manual;
                     newcmpfrom.Left = Convert.ToInt32(software_key.GetValue("mh_formposx").ToString());
                     newcmpfrom.Top = Convert.ToInt32(software_key.GetValue("mh_formposy").ToString());
                     newcmpfrom.Height = Convert.ToInt32(software_key.GetValue("mh_formheight").ToString());
@@ -772,9 +771,7 @@ namespace HashTray
             open.Filter = "All Files (.*)|*";
             if (open.ShowDialog() == DialogResult.OK)
             {
-                // OpenOrCreate does not truncate, so a shorter hash written over a longer existing
-                // file leaves the old tail bytes after it.
-                FileStream fs = new FileStream(open.FileName, FileMode.OpenOrCreate, FileAccess.Write, FileShare.ReadWrite);
+                FileStream fs = new FileStream(open.FileName, FileMode.Create, FileAccess.Write, FileShare.ReadWrite);
                 StreamWriter sw = new StreamWriter(fs, System.Text.Encoding.ASCII);
                 sw.Write(this.txt_hash.Text);
                 sw.Flush();

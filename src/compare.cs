@@ -527,9 +527,7 @@ namespace HashTray
 
 					if (comboBox1.Text == "CRC32")
 					{
-						// OpenOrCreate does not truncate, so a longer existing file keeps its old
-						// trailing bytes after the new content.
-						FileStream fs1 = new FileStream(sfd.FileName, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write);
+						FileStream fs1 = new FileStream(sfd.FileName, System.IO.FileMode.Create, System.IO.FileAccess.Write);
 						StreamWriter m_streamWriter = new StreamWriter(fs1);
 					
 						for (int i = 0; i < filelist.Items.Count; i++)
