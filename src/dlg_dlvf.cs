@@ -43,10 +43,10 @@ namespace HashTray
             string url = txt_url.Text.Trim();
             sfd.FileName = url.Substring(url.LastIndexOf('/') + 1);
             if (sfd.ShowDialog() == DialogResult.OK)
-                start_download(sfd.FileName);
+                start_download(url, sfd.FileName);
         }
 
-        private void start_download(string filename)
+        private void start_download(string url, string filename)
         {
             btn_download.Enabled = false;
             lbl_status.ForeColor = Color.Navy;
@@ -56,7 +56,7 @@ namespace HashTray
             // UI thread, so it never touches a control.
             Thread newthread = new Thread(new ParameterizedThreadStart(download_and_hash));
             newthread.IsBackground = true;
-            newthread.Start(new string[] { txt_url.Text.Trim(), filename, comboBox1.Text, txt_hash.Text });
+            newthread.Start(new string[] { url, filename, comboBox1.Text, txt_hash.Text });
         }
 
         private void download_and_hash(object vals)
