@@ -370,6 +370,8 @@ namespace HashTray
 			OpenFile.Multiselect = true;
 			if (OpenFile.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 			{
+				if (filelist.Columns.Count == 3)
+					filelist.Columns.Remove(filelist.Columns[2]);
 				String[] Files =  OpenFile.FileNames;
 
 				foreach (String newfile in Files)
@@ -639,6 +641,8 @@ namespace HashTray
 			impdir.ShowDialog();
 			if (impdir.edit_location.Text != "")
 			{
+				if (filelist.Columns.Count == 3)
+					filelist.Columns.Remove(filelist.Columns[2]);
 
 				ParameterizedThreadStart newthreadp = new ParameterizedThreadStart(this.StartImporting);
 				Thread newthread = new Thread(newthreadp);

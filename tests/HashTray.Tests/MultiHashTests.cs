@@ -111,6 +111,35 @@ namespace HashTray.Tests
         }
 
         [Fact]
+        public void files_added_or_imported_into_an_opened_list_are_hashed()
+        {
+            compare multi = open_multi("CRC32");
+            string dir = gui.temp_dir();
+            gui.write(dir, "a.txt", "123456789");
+            string hfv = gui.write(dir, "list.hfv", "a.txt;CRC32;cbf43926\r\n");
+            multi.open_files(new[] { hfv });
+            wait_for_hashes(multi);
+            gui.answer(gui.is_file_dialog, gui.save_as(gui.write(dir, "b.txt", "abc"), 1));
+            gui.call(multi, "button2_Click", null, EventArgs.Empty);
+            wait_for_hashes(multi);
+            Assert.Equal(new[] { "cbf43926", "352441c2" }, column(multi, 1));
+
+            multi.open_files(new[] { hfv });
+            wait_for_hashes(multi);
+            Directory.CreateDirectory(dir + "\\sub");
+            gui.write(dir, "sub\\c.txt", "abc");
+            gui.answer(f => f is importdir, delegate (Form f)
+            {
+                ((importdir)f).edit_location.Text = dir + "\\sub";
+                gui.get<Button>(f, "btn_ok").PerformClick();
+            });
+            button(multi, "toolStripButton4").PerformClick();
+            gui.pump_until(() => multi.filelist.Items.Count == 2 && button(multi, "toolStripButton3").Enabled);
+            Assert.Equal(new[] { "cbf43926", "352441c2" }, column(multi, 1));
+            multi.Dispose();
+        }
+
+        [Fact]
         public void a_list_saved_as_sfv_or_hfv_names_files_relative_and_reads_back()
         {
             compare multi = open_multi("CRC32");

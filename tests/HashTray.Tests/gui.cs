@@ -92,7 +92,7 @@ namespace HashTray.Tests
             return f.GetType().Name == "DialogForm";
         }
 
-        /// <summary>Types path into a file dialog, picks the filter (from 1) and presses Save.</summary>
+        /// <summary>Types path into a file dialog, picks the filter (from 1) and presses Save (or Open).</summary>
         public static Action<Form> save_as(string path, int filterindex)
         {
             return delegate (Form f)
@@ -105,7 +105,7 @@ namespace HashTray.Tests
                         c.Text = path;
                 }
                 foreach (Control c in f.Controls)
-                    if (c is Button && c.Text == "Save")
+                    if (c is Button && (c.Text == "Save" || c.Text == "Open"))
                         ((Button)c).PerformClick();
             };
         }
