@@ -127,10 +127,11 @@ namespace HashTray
 				string hashln = sr.ReadLine();
 				while (hashln != null)
 				{
-					if (!hashln.StartsWith(";"))
+					if (!hashln.StartsWith(";") && hashln.IndexOf(";") < hashln.LastIndexOf(";"))
 					{
-						// An .hfv line is "name;algorithm;hash"; lines starting with ';' are
-						// skipped. The algorithm of the last data line read sets the combo box.
+						// An .hfv line is "name;algorithm;hash"; lines starting with ';' and lines
+						// without two ';' (a blank line, say) are skipped. The algorithm of the
+						// last data line read sets the combo box.
 						// Example: "a.bin;MD5;d41d..." gives name "a.bin", algorithm "MD5", hash
 						// "d41d...".
 						int sep1 = hashln.IndexOf(";");
@@ -276,13 +277,12 @@ namespace HashTray
 			{
 
 
-				if (filelist.Items.Count > 0)
+				// A list dropped while the hash ran replaces the rows, so the row at listid no
+				// longer waits for this result ("1"): the result is dropped and the next job starts.
+				if (listid < filelist.Items.Count && filelist.Items[listid].Tag.ToString() == "1")
 				{
 					Color forecolor = Color.Black;
 
-					// The stored row index is used as it stands. If rows were removed or cleared
-					// while the hash ran, listid may point at another file, or past the end once
-					// the list is shorter.
 					if (filelist.Columns.Count == 3 && filelist.Items[listid].SubItems[2].Text != hash)
 						forecolor = Color.Red;
 
@@ -308,6 +308,11 @@ namespace HashTray
 					activethreads--;
 
 					start_new_hashjob(listid);
+				}
+				else
+				{
+					activethreads--;
+					start_new_hashjob(0);
 				}
 			}
 

@@ -98,8 +98,14 @@ namespace HashTray.Tests
             gui.write(dir, "right.txt", "123456789");
             gui.write(dir, "wrong.txt", "123456789");
             string hfv = gui.write(dir, "list.hfv", "; HashTray File Verification\r\nright.txt;MD5;" + md5_of_digits
-                + "\r\nwrong.txt;MD5;00000000000000000000000000000000\r\nmissing.txt;MD5;00\r\n");
+                + "\r\nwrong.txt;MD5;00000000000000000000000000000000\r\n\r\nno separator\r\nmissing.txt;MD5;00\r\n");
+            string other = gui.write(dir, "other.hfv", "missing.txt;MD5;00\r\n");
 
+            // A list dropped while the hash of the list before still runs, an empty one too.
+            multi.open_files(new[] { other });
+            multi.open_files(new[] { gui.write(dir, "empty.hfv", "; no files\r\n") });
+            wait_for_hashes(multi);
+            multi.open_files(new[] { other });
             multi.open_files(new[] { hfv });
             wait_for_hashes(multi);
 
