@@ -40,6 +40,8 @@ namespace HashTray
 
         private string[] args;
         private System.Threading.ParameterizedThreadStart ifjob;
+        // The argument of the newest hashing thread; only its result is shown.
+        private volatile object hashjob;
 
         bool canclose = false;
 
@@ -184,7 +186,10 @@ namespace HashTray
             htcore.hashwrap hashobj = new htcore.hashwrap();
             string hash_results = hashobj.generate_hash(vals_split[0], vals_split[1]);
 
-            update_hash_form(hash_results);
+            // A thread started before the newest one (several files dropped, or an algorithm
+            // picked while a hash ran) would show the hash of another file or algorithm.
+            if (vals == hashjob)
+                update_hash_form(hash_results);
         }
 
         private delegate void update_hash_formDelegate(string hash);
@@ -276,6 +281,7 @@ namespace HashTray
                 // The combo text is read here on the UI thread, before the thread starts, so the
                 // worker never has to touch the control.
                 object threadparams = filename + "|" + combobox1.Text;
+                hashjob = threadparams;
 
                 myThread.Start(threadparams);
                 
@@ -400,7 +406,8 @@ namespace HashTray
             // window show in front.
             this.TopMost=true;
             // The question is asked only when more than one file is dropped. Otherwise each
-            // existing file is hashed in turn, and each one starts its own hashing thread.
+            // existing file is hashed in turn, and each one starts its own hashing thread; the
+            // last file's hash is the one shown.
             if (droppedfiles.Length > 1 && MessageBox.Show("You dropped multiple files, do you want to open them in a multi hash window?","Multiple Files",MessageBoxButtons.YesNo,MessageBoxIcon.Question)== DialogResult.Yes)
             {
                 compare newcmpfrom = new compare();

@@ -21,6 +21,20 @@ namespace HashTray.Tests
             Assert.Equal("f7c3bc1d808e04732adf679965ccc34ca7ae3441", main.txt_hash.Text);
             Assert.Equal("data file.txt", gui.get<Label>(main, "lbl_filename").Text);
             Assert.Equal("9 Bytes", gui.get<Label>(main, "str_filesize").Text);
+
+            // Two files dropped and hashed one by one: the hash shown is the last one's, even
+            // when the first takes longer.
+            string big = file.Replace("data file.txt", "big.bin");
+            File.WriteAllBytes(big, new byte[64 << 20]);
+            DateTime start = DateTime.Now;
+            new htcore.hashwrap().generate_hash(big, "SHA1");
+            DateTime done = DateTime.Now.AddTicks(2 * (DateTime.Now - start).Ticks).AddSeconds(1);
+            gui.answer(gui.is_message_box, f => f.DialogResult = DialogResult.No);
+            gui.call(main, "Form1_DragDrop", null, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { big, file }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            gui.pump_until(() => DateTime.Now > done);
+            Assert.Equal(file, main.textBox1.Text);
+            Assert.Equal("f7c3bc1d808e04732adf679965ccc34ca7ae3441", main.txt_hash.Text);
+            File.Delete(big);
             main.Dispose();
         }
 
