@@ -180,8 +180,7 @@ namespace HashTray
         private void create_hash(object vals)
         {
 
-            string vals_string = vals.ToString();
-            string[] vals_split = vals_string.Split('|');
+            string[] vals_split = vals.ToString().Split('|');
 
             htcore.hashwrap hashobj = new htcore.hashwrap();
             string hash_results = hashobj.generate_hash(vals_split[0], vals_split[1]);
@@ -244,7 +243,7 @@ namespace HashTray
                 string fname = filename.Substring(filename.LastIndexOf("\\") + 1, filename.Length - filename.LastIndexOf("\\") - 1);
                 this.lbl_filename.Text = fname;
 
-                this.str_creationdate.Text = File.GetCreationTime(filename).ToLocalTime().ToLongDateString().ToString() + " " + File.GetCreationTime(filename).ToLocalTime().ToFileTime().ToString();
+                this.str_creationdate.Text = File.GetCreationTime(filename).ToLocalTime().ToLongDateString() + " " + File.GetCreationTime(filename).ToLocalTime().ToFileTime().ToString();
 
                 // Sizes below 10240 bytes are shown in bytes and sizes above 10240 KB in MB, both
                 // by integer division; the band between is shown in KB. For example, 5,000,000
@@ -257,8 +256,8 @@ namespace HashTray
                     else
                         this.str_filesize.Text = Convert.ToString(filesize / 1024) + " KB";
 
-                this.str_modifieddate.Text = fi.LastWriteTime.ToLocalTime().ToLongDateString().ToString() + " " + fi.LastWriteTime.ToLocalTime().ToFileTime().ToString();
-                this.str_lastaccessdate.Text = fi.LastAccessTime.ToLocalTime().ToLongDateString().ToString() + " " + fi.LastAccessTime.ToLocalTime().ToFileTime().ToString();
+                this.str_modifieddate.Text = fi.LastWriteTime.ToLocalTime().ToLongDateString() + " " + fi.LastWriteTime.ToLocalTime().ToFileTime().ToString();
+                this.str_lastaccessdate.Text = fi.LastAccessTime.ToLocalTime().ToLongDateString() + " " + fi.LastAccessTime.ToLocalTime().ToFileTime().ToString();
 
                 // Files over 4096 KB also lock the path box and algorithm list until the hash is
                 // finished, so no second hash can start; update_hash_form enables them again.
@@ -522,8 +521,6 @@ namespace HashTray
                     newcmpfrom.Left = Convert.ToInt32(software_key.GetValue("mh_formposx").ToString());
                     newcmpfrom.Top = Convert.ToInt32(software_key.GetValue("mh_formposy").ToString());
                     newcmpfrom.Height = Convert.ToInt32(software_key.GetValue("mh_formheight").ToString());
-                    newcmpfrom.Width = Convert.ToInt32(software_key.GetValue("mh_formwidth").ToString());
-
                     newcmpfrom.Width = Convert.ToInt32(software_key.GetValue("mh_formwidth").ToString());
 
                     

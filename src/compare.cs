@@ -685,10 +685,9 @@ namespace HashTray
 
 		public void DirSearch(string sDir, bool recursive, string filterext)
 		{
-			string inpstr = filterext;
 			// The filter is a comma-separated list of extensions without dots, for example
 			// "jpg,png". An empty filter accepts every file.
-			string[] exts = inpstr.Split(new Char[] { ',' });
+			string[] exts = filterext.Split(new Char[] { ',' });
 			bool eoftest;
 			try
 			{
