@@ -39,7 +39,7 @@ namespace HashTray
         ArrayList alglist = new ArrayList(14);
 
         private string[] args;
-        private System.Threading.ParameterizedThreadStart ifjob;
+        private System.Threading.ParameterizedThreadStart hashthreadstart;
         // The argument of the newest hashing thread; only its result is shown.
         private volatile object hashjob;
 
@@ -146,7 +146,7 @@ namespace HashTray
         }
 
         //gui events
-        private void notifyIcon1_MouseDoubleClick(object sender, MouseEventArgs e)
+        private void notifyIcon1_MouseClick(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)
                 toggle_minimize();
@@ -274,8 +274,8 @@ namespace HashTray
                 this.btn_hashsave.Enabled = false;
                 this.txt_hash.ForeColor = System.Drawing.Color.Red;
                 this.txt_hash.Text = "generating...";
-                ifjob = new System.Threading.ParameterizedThreadStart(create_hash);
-                System.Threading.Thread myThread = new System.Threading.Thread(ifjob);
+                hashthreadstart = new System.Threading.ParameterizedThreadStart(create_hash);
+                System.Threading.Thread myThread = new System.Threading.Thread(hashthreadstart);
                 myThread.Priority = System.Threading.ThreadPriority.Normal;
                 // The combo text is read here on the UI thread, before the thread starts, so the
                 // worker never has to touch the control.
@@ -409,7 +409,7 @@ namespace HashTray
             // last file's hash is the one shown.
             if (droppedfiles.Length > 1 && MessageBox.Show("You dropped multiple files, do you want to open them in a multi hash window?","Multiple Files",MessageBoxButtons.YesNo,MessageBoxIcon.Question)== DialogResult.Yes)
             {
-                compare newcmpfrom = new compare();
+                compare newcmpform = new compare();
                
 
                 foreach (string s in droppedfiles)
@@ -419,17 +419,17 @@ namespace HashTray
                         ListViewItem lvitem0 = new ListViewItem();
                         lvitem0.Text = s;
                         lvitem0.SubItems.Add("");
-                        newcmpfrom.filelist.Items.Add(lvitem0);
+                        newcmpform.filelist.Items.Add(lvitem0);
 
                        
                     }
                 }
 
                 for(int i=0;i<combobox1.Items.Count;i++)
-                    newcmpfrom.comboBox1.Items.Add(combobox1.Items[i]);
+                    newcmpform.comboBox1.Items.Add(combobox1.Items[i]);
 
-                if (lastalgorithm != null) newcmpfrom.comboBox1.Text = lastalgorithm;
-                 newcmpfrom.Show();
+                if (lastalgorithm != null) newcmpform.comboBox1.Text = lastalgorithm;
+                 newcmpform.Show();
                  
             }
             else
@@ -499,9 +499,9 @@ namespace HashTray
         {
             string formstate="";
             string last_alg = lastalgorithm;
-            compare newcmpfrom = new compare();
+            compare newcmpform = new compare();
             for (int x = 0; x < combobox1.Items.Count; x++)
-                newcmpfrom.comboBox1.Items.Add(combobox1.Items[x]);
+                newcmpform.comboBox1.Items.Add(combobox1.Items[x]);
 
              try
             {
@@ -515,13 +515,13 @@ namespace HashTray
                     formstate = software_key.GetValue("mh_formstate").ToString();
                     last_alg = software_key.GetValue("mh_lastalgorithm").ToString();
 
-                    if (formstate == "Maximized") newcmpfrom.WindowState = FormWindowState.Maximized;
+                    if (formstate == "Maximized") newcmpform.WindowState = FormWindowState.Maximized;
 
-                    newcmpfrom.StartPosition = FormStartPosition.Manual;
-                    newcmpfrom.Left = Convert.ToInt32(software_key.GetValue("mh_formposx").ToString());
-                    newcmpfrom.Top = Convert.ToInt32(software_key.GetValue("mh_formposy").ToString());
-                    newcmpfrom.Height = Convert.ToInt32(software_key.GetValue("mh_formheight").ToString());
-                    newcmpfrom.Width = Convert.ToInt32(software_key.GetValue("mh_formwidth").ToString());
+                    newcmpform.StartPosition = FormStartPosition.Manual;
+                    newcmpform.Left = Convert.ToInt32(software_key.GetValue("mh_formposx").ToString());
+                    newcmpform.Top = Convert.ToInt32(software_key.GetValue("mh_formposy").ToString());
+                    newcmpform.Height = Convert.ToInt32(software_key.GetValue("mh_formheight").ToString());
+                    newcmpform.Width = Convert.ToInt32(software_key.GetValue("mh_formwidth").ToString());
 
                     
                 }
@@ -531,11 +531,11 @@ namespace HashTray
             {
             }
 
-            if (last_alg != null) newcmpfrom.comboBox1.Text = last_alg;
-            newcmpfrom.Show();
+            if (last_alg != null) newcmpform.comboBox1.Text = last_alg;
+            newcmpform.Show();
                 // The maximised state is applied again after Show, because the window state set
                 // before Show may be replaced when the form is shown.
-                if (formstate == "Maximized") newcmpfrom.WindowState = FormWindowState.Maximized; 
+                if (formstate == "Maximized") newcmpform.WindowState = FormWindowState.Maximized; 
         }
 
 
@@ -771,11 +771,11 @@ namespace HashTray
 
         private void btn_hashsave_Click(object sender, EventArgs e)
         {
-            SaveFileDialog open = new SaveFileDialog();
-            open.Filter = "All Files (.*)|*";
-            if (open.ShowDialog() == DialogResult.OK)
+            SaveFileDialog save = new SaveFileDialog();
+            save.Filter = "All Files (.*)|*";
+            if (save.ShowDialog() == DialogResult.OK)
             {
-                FileStream fs = new FileStream(open.FileName, FileMode.Create, FileAccess.Write, FileShare.ReadWrite);
+                FileStream fs = new FileStream(save.FileName, FileMode.Create, FileAccess.Write, FileShare.ReadWrite);
                 StreamWriter sw = new StreamWriter(fs, System.Text.Encoding.ASCII);
                 sw.Write(this.txt_hash.Text);
                 sw.Flush();

@@ -21,11 +21,11 @@ namespace HashTray
             // multi hash window, as Form1 does for dropped files.
             if (args.Length > 0)
             {
-                compare newcmpfrom = new compare();
+                compare newcmpform = new compare();
                 foreach (object alg in new htcore.basefunk().hash_types)
-                    newcmpfrom.comboBox1.Items.Add(alg);
-                newcmpfrom.Show();
-                newcmpfrom.open_files(args);
+                    newcmpform.comboBox1.Items.Add(alg);
+                newcmpform.Show();
+                newcmpform.open_files(args);
             }
 
             Application.Run(mainform);
