@@ -56,16 +56,16 @@ namespace HashTray
 			InitializeComponent();
 		}
 
-		private void listView1_DragOver(object sender, System.Windows.Forms.DragEventArgs e)
+		private void filelist_DragOver(object sender, System.Windows.Forms.DragEventArgs e)
 		{
 				e.Effect = DragDropEffects.Copy;
 		}
 
-		private void listView1_DragDrop(object sender, System.Windows.Forms.DragEventArgs e)
+		private void filelist_DragDrop(object sender, System.Windows.Forms.DragEventArgs e)
 		{
-			string[] File = (string[])e.Data.GetData(DataFormats.FileDrop);
+			string[] droppedfiles = (string[])e.Data.GetData(DataFormats.FileDrop);
 
-			open_files(File);
+			open_files(droppedfiles);
 		}
 
 		public void open_files(string[] files)
@@ -465,7 +465,7 @@ namespace HashTray
 			newform = false;
 		}
 
-		private void compare_ResizeEnd(object sender, System.EventArgs e)
+		private void compare_SizeChanged(object sender, System.EventArgs e)
 		{
 			auto_resize_form();
 		}
@@ -688,14 +688,14 @@ namespace HashTray
 			// The filter is a comma-separated list of extensions without dots, for example
 			// "jpg,png". An empty filter accepts every file.
 			string[] exts = filterext.Split(new Char[] { ',' });
-			bool eoftest;
+			bool matchesfilter;
 			try
 			{
 				// Any exception, such as access denied, quietly ends the scan of this folder and
 				// its subfolders. Files found before it stay in the list.
 				foreach (string f in Directory.GetFiles(sDir, "*.*"))
 				{
-					eoftest = false;
+					matchesfilter = false;
 
 					if (filterext.Length > 0)
 					{
@@ -703,17 +703,17 @@ namespace HashTray
 						{
 							if (f.EndsWith("." + exts[i]))
 							{
-								eoftest = true;
+								matchesfilter = true;
 							}
 						}
 					}
 					else
 					{
-						eoftest = true;
+						matchesfilter = true;
 
 					}
 
-					if (eoftest)
+					if (matchesfilter)
 					{
 						// This runs on the import thread; add_item_to_list marshals to the UI
 						// thread itself.
@@ -1008,8 +1008,8 @@ namespace HashTray
 			this.filelist.View = System.Windows.Forms.View.Details;
 			this.filelist.DrawItem += new System.Windows.Forms.DrawListViewItemEventHandler(this.filelist_DrawItem);
 			this.filelist.SelectedIndexChanged += new System.EventHandler(this.filelist_SelectedIndexChanged);
-			this.filelist.DragDrop += new System.Windows.Forms.DragEventHandler(this.listView1_DragDrop);
-			this.filelist.DragOver += new System.Windows.Forms.DragEventHandler(this.listView1_DragOver);
+			this.filelist.DragDrop += new System.Windows.Forms.DragEventHandler(this.filelist_DragDrop);
+			this.filelist.DragOver += new System.Windows.Forms.DragEventHandler(this.filelist_DragOver);
 			// 
 			// columnHeader1
 			// 
@@ -1034,7 +1034,7 @@ namespace HashTray
 			this.ShowIcon = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "HashTray - Multiple Files";
-			this.SizeChanged += new System.EventHandler(this.compare_ResizeEnd);
+			this.SizeChanged += new System.EventHandler(this.compare_SizeChanged);
 			this.Activated += new System.EventHandler(this.compare_Activated);
 			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.compare_FormClosed);
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.compare_FormClosing);
